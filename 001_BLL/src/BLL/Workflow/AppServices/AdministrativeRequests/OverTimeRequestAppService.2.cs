@@ -12,28 +12,15 @@ using Models.Workflow.AdministrativeRequests;
 using Models.Workflow.AdministrativeRequests.Dto;
 using Models.Workflow.CrossTable.RequestsRelated;
 
-using SharedKernel.Global.OptionSetModel;
-
 using BLL.Workflow._IAppServices;
 using BLL.Workflow._IAppServices.AdministrativeRequests;
 
-using DAL.Workflow._IUnit;
-using DAL.Workflow._IRepos.AdministrativeRequests;
-using DAL.BasicData._IRepos;
-using DAL.Workflow._IRepos;
+using DAL.Workflow;
+using DAL.Workflow.ApplicationContext;
 
-using SST.Encryption;
-using SST.Dapper;
-using SST.Firebase;
-using SST.ArchitectureBase;
-using SST.ArchitectureBase.Exceptions;
-using SST.ArchitectureBase.Logging;
-using SST.ExtensionMethods.Collections;
-using SST.ExtensionMethods.Paging;
+using DALTATO.ExtensionMethods.Paging;
 using Microsoft.AspNetCore.Http;
-using SharedKernel.Global.SharedLibServices;
 using BLL.Workflow.AppServices.Filters;
-using Models.Workflow.CrossTable.RequestsRelated.Dto;
 
 namespace BLL.Workflow.AppServices.AdministrativeRequests
 {
@@ -43,6 +30,20 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
         ILogData,
         ISendMailData
     {
+        public OverTimeRequestAppService(WorkflowContext context, IMapper mapper) : base(context, mapper)
+        {
+            RepoUOW = new UnitOfWork<OverTimeRequest>(context, mapper);
+        }
+
+        private UnitOfWork<OverTimeRequest> RepoUOW { get; }
+
+        private IQueryable<OverTimeRequest> Requests => Context.OverTimeRequests;
+
+        private Task<PagingResult<OverTimeRequestGridDto>> GetOverTimeRequestsPage(OverTimeRequestFilter filter)
+        {
+            return GetOverTimeRequestGridData(filter, filter.DisplayUserName);
+        }
+
         /// <summary>
         /// Explicit interface implementation, so it is reachable only through an
         /// IWRequests&lt;OverTimeRequest&gt; reference. Returns null when no undeleted request has

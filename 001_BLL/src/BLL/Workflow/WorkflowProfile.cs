@@ -1,0 +1,15 @@
+using AutoMapper;
+using Models.Workflow.AdministrativeRequests;
+using Models.Workflow.AdministrativeRequests.Dto;
+
+namespace BLL.Workflow
+{
+    public class WorkflowProfile : Profile
+    {
+        public WorkflowProfile()
+        {
+            CreateMap<OverTimeRequest, OverTimeRequestDto>();
+            CreateMap<OverTimeRequestDto, OverTimeRequestDto>();
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace SharedKernel.Global.Enums.Common.Lookup
+{
+    public enum LookupType { WorkArea, Unit }
+}
