@@ -54,8 +54,7 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             // The tuple order is employee name, department name, creator. Callers read the items
             // by position, so changing this order would silently swap the values. Deleted requests
             // are filtered out before projection. SingleOrDefault throws if more than one row
-            // matches the id. The intermediate grid projection is cast back to OverTimeRequestDto,
-            // so OverTimeRequestGridDto must stay assignable to that type or the cast fails.
+            // matches the id.
             return Mapper.ProjectTo<OverTimeRequestDto>(RepoUOW.RepoQueries.FindUsingSpecificationProjectionBaseLessOptionsStrongTyped<OverTimeRequestDto>(e => e.Id == id && e.IsDeleted == false)).Select(e => new OverTimeRequestGridDto
             {
                 Id = e.Id,
@@ -88,7 +87,7 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
 
                 Notes = e.Notes,
                 Closed = e.Closed,
-            }).Cast<OverTimeRequestDto>()
+            })
              .Select(e => new Tuple<string, string, string>(e.EmpName,  e.DepName, e.CreatedBy))
              .SingleOrDefault();
         }
